@@ -1,0 +1,131 @@
+using DAO;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace BusinessTec
+{
+    /// <summary>
+    /// Business rules for checklist items, which belong to one checklist through IDCHECKLIST.
+    /// </summary>
+    public class TecCheckListItemBo
+    {
+
+        /// <summary>
+        /// Items have no validation rule, so the returned list is always empty.
+        /// </summary>
+        public static List<string> Validar(tecCheckListItem objtecOSitem)
+        {
+            
+            List<string> Lista = new List<string>();
+
+           
+
+            return Lista;
+        }
+
+
+
+        public static tecCheckListItem GetByID(int IDOSAtd)
+        {
+            ClasseBaseDao<tecCheckListItem> BaseDao = new ClasseBaseDao<tecCheckListItem>();
+            return BaseDao.GetByID("IDCHECKLISTITEM", IDOSAtd);
+        }
+
+        /// <summary>
+        /// Reads from the ViewTecOSATD view by IDCHECKLISTITEM, so that column must exist in the
+        /// view for the lookup to work.
+        /// </summary>
+        public static ViewTecOSATD GetByViewID(int IDOSAtd)
+        {
+            ClasseBaseDao<ViewTecOSATD> BaseDao = new ClasseBaseDao<ViewTecOSATD>();
+            return BaseDao.GetByID("IDCHECKLISTITEM", IDOSAtd);
+        }
+
+        public static List<tecCheckListItem> GetAllByCheckList(int IdCheckList)
+        {
+
+          
+
+
+            WeldaraEntities ctx = null;
+
+            List<tecCheckListItem> LIstaRetorno;
+            using (ctx = new WeldaraEntities())
+            {
+                // Ordering by IDCHECKLISTITEM keeps the items in insertion order when ids
+                // increase.
+                var LIst = from o in ctx.tecCheckListItem
+                           where o.IDCHECKLIST == IdCheckList
+                           orderby o.IDCHECKLISTITEM
+                           select o;
+
+                LIstaRetorno = LIst.ToList();
+            }
+
+            return LIstaRetorno;
+
+
+
+        }
+
+        /// <summary>
+        /// Same filter and order as GetAllByCheckList, but over the view, for screens that need its
+        /// joined columns.
+        /// </summary>
+        public static List<ViewTecCheckListItem> GetAllViewByCheckList(int IdCheckList)
+        {
+
+
+
+
+            WeldaraEntities ctx = null;
+
+            List<ViewTecCheckListItem> LIstaRetorno;
+            using (ctx = new WeldaraEntities())
+            {
+                var LIst = from o in ctx.ViewTecCheckListItem
+                           where o.IDCHECKLIST == IdCheckList
+                           orderby o.IDCHECKLISTITEM
+                           select o;
+
+                LIstaRetorno = LIst.ToList();
+            }
+
+            return LIstaRetorno;
+
+
+
+        }
+
+        public static void Alterar(tecCheckListItem objtecCheckListItem)
+        {
+            ClasseBaseDao<tecCheckListItem> BaseDao = new ClasseBaseDao<tecCheckListItem>();
+
+            BaseDao.Atualizar(objtecCheckListItem);
+
+
+        }
+       
+
+        /// <summary>
+        /// No sequential code is assigned here, unlike the checklist header; the insert takes the
+        /// item as given.
+        /// </summary>
+        public static void Salvar(tecCheckListItem objtecCheckListItem)
+        {
+   
+
+            ClasseBaseDao<tecCheckListItem> BaseDao = new ClasseBaseDao<tecCheckListItem>();
+            BaseDao.Inserir(objtecCheckListItem);
+        }
+
+        public static void Excluir(tecCheckListItem objtecCheckListItem)
+        {
+            ClasseBaseDao<tecCheckListItem> BaseDao = new ClasseBaseDao<tecCheckListItem>();
+
+            BaseDao.Excluir(objtecCheckListItem);
+
+        }
+      
+    }
+}

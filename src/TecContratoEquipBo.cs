@@ -1,0 +1,93 @@
+using DAO;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace BusinessTec
+{
+    /// <summary>
+    /// Business rules for equipment attached to a contract.
+    /// </summary>
+    public class tecContratoEquipBo
+    {
+
+          /// <summary>
+          /// No rule is checked, so the returned list is always empty.
+          /// </summary>
+          public static List<string> Validar(tecCONTRATOEQUIP objteccontrato)
+        {
+            
+            List<string> Lista = new List<string>();
+
+           
+
+            return Lista;
+        }
+
+
+
+        public static tecCONTRATOEQUIP GetByID(int IDCONTRATOItem)
+        {
+            ClasseBaseDao<tecCONTRATOEQUIP> BaseDao = new ClasseBaseDao<tecCONTRATOEQUIP>();
+            return BaseDao.GetByID("IDCONTRATOEQUIP", IDCONTRATOItem);
+        }
+
+        public static List<tecCONTRATOEQUIP> GetAllByContrato(int wIDCONTRATO)
+        {
+
+
+          
+
+
+            WeldaraEntities ctx = null;
+
+            List<tecCONTRATOEQUIP> LIstaRetorno;
+            using (ctx = new WeldaraEntities())
+            {
+                // Lists every piece of equipment of one contract, in id order; an unknown contract
+                // yields an empty list.
+                var LIst = from o in ctx.tecCONTRATOEQUIP
+                           where o.IDCONTRATO == wIDCONTRATO
+                           orderby o.IDCONTRATOEQUIP
+                           select o;
+
+                LIstaRetorno = LIst.ToList();
+            }
+
+            return LIstaRetorno;
+
+
+
+        }
+      
+
+        public static void Alterar(tecCONTRATOEQUIP objtecCONTRATOEQUIP)
+        {
+            ClasseBaseDao<tecCONTRATOEQUIP> BaseDao = new ClasseBaseDao<tecCONTRATOEQUIP>();
+
+            BaseDao.Atualizar(objtecCONTRATOEQUIP);
+
+
+        }
+       
+
+        /// <summary>
+        /// Inserts the record unchanged; no code is generated for contract equipment.
+        /// </summary>
+        public static void Salvar(tecCONTRATOEQUIP objtecCONTRATOEQUIP)
+        {
+   
+
+            ClasseBaseDao<tecCONTRATOEQUIP> BaseDao = new ClasseBaseDao<tecCONTRATOEQUIP>();
+            BaseDao.Inserir(objtecCONTRATOEQUIP);
+        }
+
+        public static void Excluir(tecCONTRATOEQUIP objtecCONTRATOEQUIP)
+        {
+            ClasseBaseDao<tecCONTRATOEQUIP> BaseDao = new ClasseBaseDao<tecCONTRATOEQUIP>();
+
+            BaseDao.Excluir(objtecCONTRATOEQUIP);
+
+        }
+      
+    }
+}

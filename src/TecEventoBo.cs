@@ -1,0 +1,107 @@
+using DAO;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+
+namespace BusinessTec
+{
+    public class TecEventoBo
+    {
+        /// <summary>
+        /// Requires a description of at least two characters; a null DESCRICAO throws instead of
+        /// adding a message.
+        /// </summary>
+        public static List<string> Validar(tecEVENTO objTecEvento)
+        {
+            var erros = new List<string>();
+
+            if(objTecEvento.DESCRICAO.Length <= 1) { erros.Add("Descrição deve ser preenchida"); }
+
+            return erros;
+        }
+
+        /// <summary>
+        /// Returns the event detached, so later changes to it reach the database only through
+        /// Alterar. If the id does not exist, Entry is called with null and throws.
+        /// </summary>
+        public static tecEVENTO getTecEvento(int IDEVENTO)
+        {
+            tecEVENTO SetCt = null;
+            using(var context = new WeldaraEntities())
+            {
+                SetCt = context.tecEVENTO.Where(e => e.IDEVENTO == IDEVENTO).FirstOrDefault();
+                context.Entry(SetCt).State = System.Data.Entity.EntityState.Detached;
+
+            }
+            return SetCt;
+        }
+
+        public static void Alterar(tecEVENTO objtecEVENTO)
+        {
+            new ClasseBaseDao<tecEVENTO>().Atualizar(objtecEVENTO);
+        }
+
+        public static List<tecEVENTO> GetAllByEmpresa(int wIdEmpresa)
+        {
+            return new ClasseBaseDao<tecEVENTO>().GetAllByEmpresa(wIdEmpresa);
+        }
+
+        public static List<tecEVENTO> GetAllByEmpresaAlfa(int wIdEmpresa)
+        {
+            using (var context = new WeldaraEntities())
+            {
+                var objQuery = context.tecEVENTO
+                    .Where(e => e.IDEMPRESA == wIdEmpresa)
+                    .OrderBy(e => e.DESCRICAO);
+
+                return objQuery.ToList();
+            }
+        }
+
+        public static List<tecEVENTO> GetAllAbreByEmpresaAlfa(int wIdEmpresa)
+        {
+            using (var context = new WeldaraEntities())
+            {
+                // "AB" events are the ones offered when an order is opened, as Validar asks for an
+                // opening event.
+                var objQuery = context.tecEVENTO
+                    .Where(e => e.IDEMPRESA == wIdEmpresa && e.TIPO == "AB")
+                    .OrderBy(e => e.DESCRICAO);
+
+                return objQuery.ToList();
+            }
+        }
+
+        public static List<tecEVENTO> GetAllFechaByEmpresaAlfa(int wIdEmpresa)
+        {
+            using (var context = new WeldaraEntities())
+            {
+                var objQuery = context.tecEVENTO
+                    .Where(e => e.IDEMPRESA == wIdEmpresa && e.TIPO == "FC")
+                    .OrderBy(e => e.DESCRICAO);
+
+                return objQuery.ToList();
+            }
+        }
+
+        /// <summary>
+        /// CODEVENTO comes from the company's "tecEVENTO" sequence and is set before the insert; a
+        /// null result from GetId throws on Value.
+        /// </summary>
+        public static void Salvar(tecEVENTO objtecEVENTO)
+        {
+            int? maxIDMODELO;
+            using (var context = new WeldaraEntities())
+            {
+                maxIDMODELO = context.GetId(objtecEVENTO.IDEMPRESA, "tecEVENTO", 1).Max();
+            }
+            objtecEVENTO.CODEVENTO = maxIDMODELO.Value;
+            new ClasseBaseDao<tecEVENTO>().Inserir(objtecEVENTO);
+        }
+
+        public static void Excluir(tecEVENTO objtecEVENTO)
+        {
+            new ClasseBaseDao<tecEVENTO>().Excluir(objtecEVENTO);
+        }
+    }
+}

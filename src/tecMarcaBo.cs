@@ -1,0 +1,81 @@
+using DAO;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+
+namespace BusinessTec
+{
+    public class TecMarcaBo
+    {
+        /// <summary>
+        /// Same rule as for events: a description of at least two characters, and a null DESCRICAO
+        /// throws.
+        /// </summary>
+        public static List<string> Validar(tecMARCA objTecMarca)
+        {
+            var erros = new List<string>();
+
+            if (objTecMarca.DESCRICAO.Length <= 1) { erros.Add("Descrição deve ser preenchida"); }
+
+            return erros;
+        }
+
+        /// <summary>
+        /// Returns the brand detached; a missing id leads to a call to Entry with null, which
+        /// throws.
+        /// </summary>
+        public static tecMARCA getTecMarca(int IDMARCA)
+        {
+            tecMARCA SetCt = null;
+            using (var context = new WeldaraEntities())
+            {
+                SetCt = context.tecMARCA.Where(e => e.IDMARCA == IDMARCA).FirstOrDefault();
+                context.Entry(SetCt).State = System.Data.Entity.EntityState.Detached;
+
+            }
+            return SetCt;
+        }
+
+        public static void Alterar(tecMARCA objtecMARCA)
+        {
+            new ClasseBaseDao<tecMARCA>().Atualizar(objtecMARCA);
+        }
+
+        public static List<tecMARCA> GetAllByEmpresa(int wIdEmpresa)
+        {
+            return new ClasseBaseDao<tecMARCA>().GetAllByEmpresa(wIdEmpresa);
+        }
+
+        public static List<tecMARCA> GetAllByEmpresaAlfa(int wIdEmpresa)
+        {
+            using (var context = new WeldaraEntities())
+            {
+                var objQuery = context.tecMARCA
+                    .Where(e => e.IDEMPRESA == wIdEmpresa)
+                    .OrderBy(e => e.DESCRICAO);
+
+                return objQuery.ToList();
+            }
+        }
+
+        /// <summary>
+        /// CODMARCA comes from the company's "tecMARCA" sequence, read in its own context before
+        /// the insert.
+        /// </summary>
+        public static void Salvar(tecMARCA objtecMARCA)
+        {
+            int? maxIDMODELO;
+            using (var context = new WeldaraEntities())
+            {
+                maxIDMODELO = context.GetId(objtecMARCA.IDEMPRESA, "tecMARCA", 1).Max();
+            }
+            objtecMARCA.CODMARCA = maxIDMODELO.Value;
+            new ClasseBaseDao<tecMARCA>().Inserir(objtecMARCA);
+        }
+
+        public static void Excluir(tecMARCA objtecMARCA)
+        {
+            new ClasseBaseDao<tecMARCA>().Excluir(objtecMARCA);
+        }
+    }
+}
