@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Linq;
 using System.Linq.Expressions;
 using BusinessEst;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 namespace BusinessTec
 {

@@ -1,8 +1,7 @@
-using Business;
 using DAO;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 namespace BusinessTec
 {

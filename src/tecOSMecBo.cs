@@ -1,9 +1,8 @@
-using Business;
 using DAO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 namespace BusinessTec
 {
@@ -318,9 +317,11 @@ namespace BusinessTec
         public static decimal ValorRecebido(int IdOS)
         {
             decimal wTotalRecebido = 0;
-
-
-            // Always returns 0; no payments are read.
+            using (WeldaraEntities dba = new WeldaraEntities())
+            {
+                // Cancelled receivables ("CA") are left out, as ExisteRec does.
+                wTotalRecebido = dba.ViewRECDUP.Where(e => e.IDOS == IdOS && e.SITUACAO != "CA").Sum(e => e.VLRRECEBIDO) ?? 0;
+            }
             return wTotalRecebido;
         }
        
