@@ -31,6 +31,21 @@ namespace BusinessTec.Tests
             }
         }
 
+        /// <summary>
+        /// Two cities, two clients (a 14-digit CNPJ in category 1, an 11-digit CPF in category 2),
+        /// branch 1, products A ("P"), B ("I") and a service ("S"), and 10 of A and of B at branch 1.
+        /// </summary>
+        protected void Cadastros()
+        {
+            Exec(@"INSERT INTO CIDADE VALUES ('4205407', 'Florianópolis', 'SC'), ('3550308', 'São Paulo', 'SP');
+INSERT INTO CLIENTE VALUES (1, 'Agro Sul', '12345678000190', 'Rua A', '10', '4205407', 'SC', 1),
+    (2, 'João Silva', '12345678901', 'Rua B', '20', '3550308', 'SP', 2);
+INSERT INTO CLICC VALUES (1, 1, 'Rua C', '30', '3550308', 'SP');
+INSERT INTO FILIAL VALUES (1, 'Matriz', '4205407');
+INSERT INTO PRODUTO VALUES (1, 'A', 'Peça A', 'P', 'L2', 90), (2, 'B', 'Insumo B', 'I', 'L1', 0), (3, 'S', 'Serviço S', 'S', NULL, 30);
+INSERT INTO ESTOQUECC VALUES (1, 1, 10), (2, 1, 10);");
+        }
+
         protected decimal Estoque(int idProduto, int idFilial) =>
             Convert.ToDecimal(Exec("SELECT QUANT FROM ESTOQUECC WHERE IDPRODUTO = @p0 AND IDFILIAL = @p1", idProduto, idFilial));
 
