@@ -75,11 +75,11 @@ namespace BusinessTec.Reports
             // template will not match and stays printed.
             rtfTexto.Rtf = rtfTexto.Rtf.Replace("[NOMECLIENTE]", cliente.NOME);
 
-            // A tax number shorter than 14 characters gets the 11-digit mask, anything else the
+            // A tax number of up to 11 characters gets the 11-digit mask, anything longer the
             // 14-digit one. Converting to UInt64 first restores lost leading zeros, e.g.
             // "1234567000190" becomes "01.234.567/0001-90"; it throws on any non-digit or empty
             // value.
-            if (cliente.CGC.Length < 14)
+            if (cliente.CGC.Length <= 11)
             {
                 rtfTexto.Rtf = rtfTexto.Rtf.Replace("[CNPJ]", System.Convert.ToUInt64(cliente.CGC).ToString(@"000\.000\.000\-00"));
             }

@@ -66,5 +66,12 @@ namespace BusinessTec.Tests
             Assert.Contains("123.456.789-01", texto);
             Assert.Contains("Rua B-20, São Paulo/SP", texto);
         }
+
+        [Fact]
+        public void CnpjQuePerdeuOZeroAEsquerdaLevaAMascaraDeCnpj()
+        {
+            Exec("UPDATE CLIENTE SET CGC = '1234567000190' WHERE IDCLIENTE = 1");
+            Assert.Contains("01.234.567/0001-90", Certificado(1, null, out _));
+        }
     }
 }
