@@ -122,9 +122,9 @@ namespace BusinessTec
                 if (Mec.TIPO == "OS" && objtecOSMEC1.TipoProd == "P")
                 {
                     // Stock is moved by returning the old quantity and then taking the new one.
-                    // Example: old 3, new 5 gives +3 then -5, a net -2. The product and branch are
-                    // taken from the new values, so the old quantity goes back to the new product.
-                    BusinessEst.EstoqueCCBo.EntraEstoque(objtecOSMEC1.IDPRODUTO, Mec.IDFILIAL, AAntQuant);
+                    // Example: old 3, new 5 gives +3 then -5, a net -2. The old quantity goes back
+                    // to the stored item's product, the new one is taken from the new product.
+                    BusinessEst.EstoqueCCBo.EntraEstoque(antTecOsMec1.IDPRODUTO, Mec.IDFILIAL, AAntQuant);
                     BusinessEst.EstoqueCCBo.TiraEstoque(objtecOSMEC1.IDPRODUTO, Mec.IDFILIAL, wIdFunc, objtecOSMEC1.QUANT.Value, "N");
                 }
 

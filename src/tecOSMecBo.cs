@@ -242,10 +242,10 @@ namespace BusinessTec
                         Pesquisa += String.Format("(DTCADASTRO >= @{0} && DTCADASTRO <= @{1})", numParams, numParams + 1);
                         break;                   
                 }
-                // Dates are reduced to midnight, so the end date includes only items at exactly
-                // 00:00 of that day.
+                // The search takes whole days: from the start date's midnight to the end date's
+                // last moment.
                 Valores.Add(DataIni.Date);
-                Valores.Add(DataFim.Date);
+                Valores.Add(DataFim.Date.AddDays(1).AddTicks(-1));
                 numParams += 2;
             }
             else

@@ -45,8 +45,16 @@ namespace BusinessTec.Tests
         public void PesquisaPorCodigoDispensaAsDatas()
         {
             Cadastros();
-            Nova(idCliente: 1);
+            var tarde = Nova(idCliente: 1);
             Nova(idCliente: 2);
+            tarde.DTEMISSAO = Dia.AddHours(10.5);
+            tarde.DTCADASTRO = Dia.AddHours(10.5);
+            tecOSMecBo.Alterar(tarde);
+            foreach (var (dtRef, codigos) in new[] { ("0", new[] { 1, 2 }), ("1", new[] { 1 }) })
+            {
+                var doDia = new List<object>();
+                Assert.Equal(codigos, tecOSMecBo.GetAllByQuery(tecOSMecBo.MontaPesquisa(1, 0, Dia, Dia, dtRef, 0, "T", 0, ref doDia, 0, 0), doDia, "IDOS").Select(o => o.CODOS));
+            }
             var valores = new List<object>();
             string filtro = tecOSMecBo.MontaPesquisa(1, 0, Dia, Dia, "0", 0, "T", 2, ref valores, 2, 1);
             Assert.Equal("IDOS > 0 && CODOS == @0 &&  CLIENTE.IDCATEG == @1 &&  IDVEICULO == @2 && IDEMPRESA == @3", filtro);
@@ -57,7 +65,7 @@ namespace BusinessTec.Tests
             valores = new List<object>();
             Assert.Equal("(DTCADASTRO >= @0 && DTCADASTRO <= @1) && IDFILIAL == @2 && IDCLIENTE == @3 && SITUACAO == @4 && IDEMPRESA == @5",
                 tecOSMecBo.MontaPesquisa(1, 1, Dia.AddHours(5), Dia, "1", 2, "AB", 0, ref valores, 0, 0));
-            Assert.Equal(new object[] { Dia, Dia, 1, 2, "AB", 1 }, valores);
+            Assert.Equal(new object[] { Dia, Dia.AddDays(1).AddTicks(-1), 1, 2, "AB", 1 }, valores);
         }
 
         [Fact]
@@ -106,8 +114,12 @@ namespace BusinessTec.Tests
             item.QUANT = 6;
             TecOSMec1Bo.Alterar(item, 9);
             Assert.Equal(4m, Estoque(1, 1));
+            item.IDPRODUTO = 2;
+            item.QUANT = 5;
+            TecOSMec1Bo.Alterar(item, 9);
+            Assert.Equal((10m, 5m), (Estoque(1, 1), Estoque(2, 1)));
             TecOSMec1Bo.Excluir(item);
-            Assert.Equal(10m, Estoque(1, 1));
+            Assert.Equal(10m, Estoque(2, 1));
             Assert.Empty(TecOSMec1Bo.GetAllByOS(os.IDOS));
         }
 
