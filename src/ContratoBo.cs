@@ -172,6 +172,7 @@ namespace BusinessTec
             using (WeldaraEntities ctx = new WeldaraEntities())
             {
                 var oQry = ctx.TECCONTRATO.Where(e => e.IDCONTRATO == IdContrato).FirstOrDefault();
+                if (oQry == null) { return null; }
                 // Detached so the copy made from this entity is not tracked by this context.
                 ctx.Entry(oQry).State = System.Data.Entity.EntityState.Detached;
                 TECCONTRATO oClone = clonar.CopyEntity(ctx, oQry, false);
@@ -221,10 +222,25 @@ namespace BusinessTec
                 sFiltros += string.Format(" && IDCLIENTE == @{0}", iPosicao);
                 Valores.Add(IdCliente); iPosicao += 1;
             }
+            if (IdFonRec > 0)
+            {
+                sFiltros += string.Format(" && IDFONREC == @{0}", iPosicao);
+                Valores.Add(IdFonRec); iPosicao += 1;
+            }
             if (IdVendedor > 0)
             {
                 sFiltros += string.Format(" && IDVENDEDOR == @{0}", iPosicao);
                 Valores.Add(IdVendedor); iPosicao += 1;
+            }
+            if (IdTipDoc > 0)
+            {
+                sFiltros += string.Format(" && IDTIPDOC == @{0}", iPosicao);
+                Valores.Add(IdTipDoc); iPosicao += 1;
+            }
+            if (IdPortador > 0)
+            {
+                sFiltros += string.Format(" && IDPORT == @{0}", iPosicao);
+                Valores.Add(IdPortador); iPosicao += 1;
             }
             if (IdCateg > 0)
             {

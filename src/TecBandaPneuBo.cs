@@ -18,8 +18,8 @@ namespace BusinessTec
 
             List<string> Lista = new List<string>();
 
-            // Descriptions of one character or less are rejected; a null value throws.
-            if (objTecBandaPneu.DESCRICAO.Length <= 1)
+            // Descriptions of one character or less are rejected, a null one too.
+            if ((objTecBandaPneu.DESCRICAO ?? "").Length <= 1)
             {
                 Lista.Add("Descrição deve ser preenchida");
             }

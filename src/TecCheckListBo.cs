@@ -22,8 +22,8 @@ namespace BusinessTec
             List<string> Lista = new List<string>();
 
             // A description of one character or less is rejected, so "A" fails and "AB" passes; a
-            // null DESCRICAO throws here instead of adding a message.
-            if (objTecCheckList.DESCRICAO.Length <= 1)
+            // null DESCRICAO is rejected too.
+            if ((objTecCheckList.DESCRICAO ?? "").Length <= 1)
             {
                 Lista.Add("Descrição deve ser preenchida");
             }

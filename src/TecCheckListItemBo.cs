@@ -31,13 +31,9 @@ namespace BusinessTec
             return BaseDao.GetByID("IDCHECKLISTITEM", IDOSAtd);
         }
 
-        /// <summary>
-        /// Reads from the ViewTecOSATD view by IDCHECKLISTITEM, so that column must exist in the
-        /// view for the lookup to work.
-        /// </summary>
-        public static ViewTecOSATD GetByViewID(int IDOSAtd)
+        public static ViewTecCheckListItem GetByViewID(int IDOSAtd)
         {
-            ClasseBaseDao<ViewTecOSATD> BaseDao = new ClasseBaseDao<ViewTecOSATD>();
+            ClasseBaseDao<ViewTecCheckListItem> BaseDao = new ClasseBaseDao<ViewTecCheckListItem>();
             return BaseDao.GetByID("IDCHECKLISTITEM", IDOSAtd);
         }
 

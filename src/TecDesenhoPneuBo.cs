@@ -18,9 +18,8 @@ namespace BusinessTec
 
             List<string> Lista = new List<string>();
 
-            // One character or less counts as empty, and a null DESCRICAO throws instead of
-            // producing a message.
-            if (objTecDesenhoPneu.DESCRICAO.Length <= 1)
+            // One character or less counts as empty, and so does a null DESCRICAO.
+            if ((objTecDesenhoPneu.DESCRICAO ?? "").Length <= 1)
             {
                 Lista.Add("Descrição deve ser preenchida");
             }

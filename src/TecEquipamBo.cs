@@ -13,9 +13,8 @@ namespace BusinessTec
         public static List<string> Validar(tecEQUIPAM objTecEquipam)
         {
             List<string> erros = new List<string>();
-            // Throws if DESCRICAO is null; a one-character description is rejected along with an
-            // empty one.
-            if (objTecEquipam.DESCRICAO.Length <= 1)
+            // A one-character description is rejected along with an empty or null one.
+            if ((objTecEquipam.DESCRICAO ?? "").Length <= 1)
             {
                 erros.Add("Descrição deve ser preenchida");
             }

@@ -8,21 +8,21 @@ namespace BusinessTec
     public class TecEventoBo
     {
         /// <summary>
-        /// Requires a description of at least two characters; a null DESCRICAO throws instead of
-        /// adding a message.
+        /// Requires a description of at least two characters; a null DESCRICAO gets the same
+        /// message.
         /// </summary>
         public static List<string> Validar(tecEVENTO objTecEvento)
         {
             var erros = new List<string>();
 
-            if(objTecEvento.DESCRICAO.Length <= 1) { erros.Add("Descrição deve ser preenchida"); }
+            if((objTecEvento.DESCRICAO ?? "").Length <= 1) { erros.Add("Descrição deve ser preenchida"); }
 
             return erros;
         }
 
         /// <summary>
         /// Returns the event detached, so later changes to it reach the database only through
-        /// Alterar. If the id does not exist, Entry is called with null and throws.
+        /// Alterar; null when the id does not exist.
         /// </summary>
         public static tecEVENTO getTecEvento(int IDEVENTO)
         {
@@ -30,7 +30,7 @@ namespace BusinessTec
             using(var context = new WeldaraEntities())
             {
                 SetCt = context.tecEVENTO.Where(e => e.IDEVENTO == IDEVENTO).FirstOrDefault();
-                context.Entry(SetCt).State = System.Data.Entity.EntityState.Detached;
+                if (SetCt != null) context.Entry(SetCt).State = System.Data.Entity.EntityState.Detached;
 
             }
             return SetCt;

@@ -215,23 +215,26 @@ namespace BusinessTec
         }
 
         /// <summary>
-        /// Items are deleted before the order so the order row is no longer referenced when it is
-        /// removed.
+        /// Items and checklist rows are deleted before the order so the order row is no longer
+        /// referenced when it is removed.
         /// </summary>
         public static void Excluir(tecOS objtecOS)
         {
             TecOSItemBo.ExcluirAllByOs(objtecOS.IDOS);
+            foreach (var objCheckList in TecOSCheckListBo.GetAllByOS(objtecOS.IDOS)) { TecOSCheckListBo.Excluir(objCheckList); }
             new ClasseBaseDao<tecOS>().Excluir(objtecOS);
         }
 
         /// <summary>
         /// The order is saved as type "OS" first and stock is then taken per item, each call on its
         /// own; a failure partway leaves the order approved with only some items taken out. Only
-        /// items of type "P" or "I" touch stock, and an item with a null QUANT throws.
+        /// items of type "P" or "I" touch stock, and an item with a null QUANT throws. An order
+        /// that already has type "OS" is left as it is and false is returned.
         /// </summary>
         public static bool Aprovar(int wIdOs, int wIdFunc, DateTime wData)
         {
             var objOs = GetByID(wIdOs);
+            if (objOs.TIPO == "OS") { return false; }
             var lstItem = TecOSItemBo.GetAllByOS(wIdOs);
 
             objOs.DTAPROVA = Convert.ToDateTime(wData);
@@ -260,6 +263,7 @@ namespace BusinessTec
             {
                 var tecOs = context.tecOS
                     .Where(e => e.IDOS == IdOS).FirstOrDefault();
+                if (tecOs == null) { return null; }
 
                 context.Entry(tecOs).State = System.Data.Entity.EntityState.Detached;
                 var tecOsCopy = clonar.CopyEntity(context, tecOs, false);

@@ -15,7 +15,7 @@ namespace BusinessTec
         public static List<string> Validar(tecROTA objTecROTA)
         {
             List<string> erros = new List<string>();
-            if (objTecROTA.DESCRICAO.Length <= 1)
+            if ((objTecROTA.DESCRICAO ?? "").Length <= 1)
             {
                 erros.Add("Descrição deve ser preenchida");
             }

@@ -14,8 +14,8 @@ namespace BusinessTec
         public static List<string> Validar(tecVEICULO objTecVeiculo)
         {
             List<string> erros = new List<string>();
-            // Throws when PLACA is null; plates shorter than two characters are rejected.
-            if (objTecVeiculo.PLACA.Length <= 1)
+            // Plates shorter than two characters are rejected, a null one too.
+            if ((objTecVeiculo.PLACA ?? "").Length <= 1)
             {
                 erros.Add("Descrição deve ser preenchida");
             }
@@ -107,12 +107,18 @@ namespace BusinessTec
             cmd.CommandType = CommandType.Text;
             cmd.Connection = conn;
             // The adapter would open the connection itself; opening it here means Close must run,
-            // and an exception in Fill leaves the connection open.
+            // so it runs in finally, even when Fill fails.
             conn.Open();
             SqlDataAdapter ada = new SqlDataAdapter(cmd);
-            ada.Fill(dt);
-            conn.Close();
-            ada.Dispose();
+            try
+            {
+                ada.Fill(dt);
+            }
+            finally
+            {
+                conn.Close();
+                ada.Dispose();
+            }
 
             return dt;
 

@@ -9,20 +9,19 @@ namespace BusinessTec
     {
         /// <summary>
         /// Same rule as for events: a description of at least two characters, and a null DESCRICAO
-        /// throws.
+        /// gets the same message.
         /// </summary>
         public static List<string> Validar(tecMARCA objTecMarca)
         {
             var erros = new List<string>();
 
-            if (objTecMarca.DESCRICAO.Length <= 1) { erros.Add("Descrição deve ser preenchida"); }
+            if ((objTecMarca.DESCRICAO ?? "").Length <= 1) { erros.Add("Descrição deve ser preenchida"); }
 
             return erros;
         }
 
         /// <summary>
-        /// Returns the brand detached; a missing id leads to a call to Entry with null, which
-        /// throws.
+        /// Returns the brand detached; null when the id does not exist.
         /// </summary>
         public static tecMARCA getTecMarca(int IDMARCA)
         {
@@ -30,7 +29,7 @@ namespace BusinessTec
             using (var context = new WeldaraEntities())
             {
                 SetCt = context.tecMARCA.Where(e => e.IDMARCA == IDMARCA).FirstOrDefault();
-                context.Entry(SetCt).State = System.Data.Entity.EntityState.Detached;
+                if (SetCt != null) context.Entry(SetCt).State = System.Data.Entity.EntityState.Detached;
 
             }
             return SetCt;

@@ -100,8 +100,9 @@ namespace BusinessTec
         public static bool Aprovar(int wIdOs,int wIdFunc, DateTime wData)
         {
             tecOSMEC antTecOsMec = GetByID(wIdOs);
-            // Items are read before the header is changed, but approval does not check whether the
-            // order already had type "OS"; approving twice takes the stock twice.
+            // An order that already has type "OS" has had its stock taken: it is left as it is and
+            // false is returned.
+            if (antTecOsMec.TIPO == "OS") { return false; }
             var produtos = TecOSMec1Bo.GetAllByOS(wIdOs);
 
             antTecOsMec.DTAPROVA = Convert.ToDateTime(wData);
@@ -123,7 +124,7 @@ namespace BusinessTec
                     BusinessEst.EstoqueCCBo.TiraEstoque(produto.IDPRODUTO, antTecOsMec.IDFILIAL, wIdFunc, produto.QUANT.Value, "N");
                 }
             }
-            // The result is always true; errors come out as exceptions.
+            // Errors come out as exceptions.
             return true;
         }
         /// <summary>
@@ -307,8 +308,8 @@ namespace BusinessTec
             using (WeldaraEntities dba = new WeldaraEntities())
             {
                 tecOSMEC Original = dba.tecOSMEC.Where(e => e.IDOS == IdOS).FirstOrDefault();
-                // Original is detached before copying; if no order matches, Entry is called with
-                // null and throws.
+                // Original is detached before copying; null when no order matches.
+                if (Original == null) { return null; }
                 dba.Entry(Original).State = System.Data.Entity.EntityState.Detached;
                 tecOSMEC OriginalClone = DAO.clonar.CopyEntity<tecOSMEC>(dba, Original, false);
                 return OriginalClone;

@@ -26,8 +26,10 @@ namespace BusinessTec.Tests
             Assert.Equal(new[] { "Abertura", "Baixa", "Chamado" }, TecEventoBo.GetAllByEmpresaAlfa(1).Select(e => e.DESCRICAO));
             TecEventoBo.Excluir(entrada);
             Assert.Equal(2, TecEventoBo.GetAllByEmpresa(1).Count);
+            Assert.Null(TecEventoBo.getTecEvento(entrada.IDEVENTO));
 
             Assert.Equal(new[] { "Descrição deve ser preenchida" }, TecMarcaBo.Validar(new tecMARCA { DESCRICAO = "" }));
+            Assert.Equal(new[] { "Descrição deve ser preenchida" }, TecMarcaBo.Validar(new tecMARCA()));
             var marca = new tecMARCA { IDEMPRESA = 1, DESCRICAO = "Toledo" };
             TecMarcaBo.Salvar(marca);
             TecMarcaBo.Salvar(new tecMARCA { IDEMPRESA = 1, DESCRICAO = "Filizola" });

@@ -43,6 +43,8 @@ namespace BusinessTec.Tests
             item.DESCRICAO = "Limpeza fina";
             TecCheckListItemBo.Alterar(item);
             Assert.Equal("Limpeza fina", TecCheckListItemBo.GetByID(item.IDCHECKLISTITEM).DESCRICAO);
+            var vista = TecCheckListItemBo.GetByViewID(item.IDCHECKLISTITEM);
+            Assert.Equal(("Limpeza fina", "Revisão geral"), (vista.DESCRICAO, vista.DescCheckList));
             Assert.Equal(new[] { "Limpeza fina", "Ajuste" }, TecCheckListItemBo.GetAllByCheckList(revisao.IDCHECKLIST).Select(i => i.DESCRICAO));
             Assert.All(TecCheckListItemBo.GetAllViewByCheckList(revisao.IDCHECKLIST), i => Assert.Equal("Revisão geral", i.DescCheckList));
 
@@ -70,7 +72,6 @@ namespace BusinessTec.Tests
             Assert.Equal(idItem, TecOSAtdBo.GetAllViewByOS(5)[0].IDCHECKLISTITEM);
             Assert.Equal(linha.IDOSCHECKLIST, TecOSAtdBo.GetByViewID(atendimento.IDOSATD).IDOSCHECKLIST);
             Assert.Equal(atendimento.IDOSATD, TecOSCheckListBo.GetByViewID(linha.IDOSCHECKLIST).IDOSATD);
-            Assert.Equal(atendimento.IDOSATD, TecCheckListItemBo.GetByViewID(idItem).IDOSATD);
 
             TecOSAtdBo.Excluir(atendimento);
             TecOSCheckListBo.Excluir(linha);

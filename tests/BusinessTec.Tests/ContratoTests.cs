@@ -71,6 +71,14 @@ namespace BusinessTec.Tests
 
             Assert.Equal(new[] { 2 }, ContratoBo.GetAllByQuery(filtro, valores, "IDCONTRATO").Select(c => c.CODCONTRATO));
             Assert.Equal("João Silva", ContratoBo.GetAllByQueryRel(filtro, valores, "IDCONTRATO").Single().CLIENTE.NOME);
+
+            var outro = Novo();
+            outro.IDFONREC = 2; outro.IDTIPDOC = 3; outro.IDPORT = 4;
+            ContratoBo.Salvar(outro);
+            valores = new List<object>();
+            filtro = ContratoBo.MontaPesquisa(1, 0, Dia, Dia, "0", 0, 2, 0, 3, 4, 0, 0, "T", "", "", ref valores, "", "", "", 0);
+            Assert.Equal("DTEMISSAO >= @0 && DTEMISSAO <= @1 && IDFONREC == @2 && IDTIPDOC == @3 && IDPORT == @4 && IDEMPRESA == @5", filtro);
+            Assert.Equal(new[] { outro.CODCONTRATO }, ContratoBo.GetAllByQuery(filtro, valores, "IDCONTRATO").Select(c => c.CODCONTRATO));
         }
 
         [Fact]

@@ -99,6 +99,9 @@ namespace BusinessTec.Tests
             Assert.Equal("OS", tecOSMecBo.GetByID(os.IDOS).TIPO);
             Assert.Equal(8m, Estoque(1, 1));
             Assert.Equal(7m, Estoque(2, 1));
+
+            Assert.False(tecOSMecBo.Aprovar(os.IDOS, 4, Dia.AddDays(1)));
+            Assert.Equal((9, 8m, 7m), (tecOSMecBo.GetByID(os.IDOS).OPAPROVA.Value, Estoque(1, 1), Estoque(2, 1)));
         }
 
         [Fact]

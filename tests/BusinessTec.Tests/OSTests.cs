@@ -55,6 +55,7 @@ namespace BusinessTec.Tests
             TecOSBo.Excluir(os);
             Assert.Null(TecOSBo.GetByID(os.IDOS));
             Assert.Empty(TecOSItemBo.GetAllByOS(os.IDOS));
+            Assert.Empty(TecOSCheckListBo.GetAllByOS(os.IDOS));
         }
 
         [Fact]
@@ -149,6 +150,9 @@ namespace BusinessTec.Tests
             Assert.Equal(("OS", 9, Dia), (aprovada.TIPO, aprovada.OPAPROVA, aprovada.DTAPROVA));
             Assert.Equal(8m, Estoque(1, 1));
             Assert.Equal(7m, Estoque(2, 1));
+
+            Assert.False(TecOSBo.Aprovar(os.IDOS, 4, Dia.AddDays(1)));
+            Assert.Equal((9, 8m, 7m), (TecOSBo.GetByID(os.IDOS).OPAPROVA.Value, Estoque(1, 1), Estoque(2, 1)));
         }
 
         [Fact]
