@@ -20,24 +20,24 @@ namespace BusinessTec
             {
                 sErros.Add("Data de Emissão Menor que 01/01/1990");
             }
-            if (objTECCONTRATO.IDFILIAL == Convert.ToInt32(0))
+            if (objTECCONTRATO.IDFILIAL == 0)
             {
                 sErros.Add("Informe Filial");
             }
-            if (objTECCONTRATO.IDCLIENTE == Convert.ToInt32(0))
+            if (objTECCONTRATO.IDCLIENTE == 0)
             {
                 sErros.Add("Informe Cliente");
             }
-            if (objTECCONTRATO.IDFONREC == Convert.ToInt32(0))
+            if (objTECCONTRATO.IDFONREC == 0)
             {
                 sErros.Add("Informe Fonte de Receita");
             }
             // IDPORT and IDTIPDOC are nullable, so both null and zero count as missing.
-            if (objTECCONTRATO.IDPORT == null || objTECCONTRATO.IDPORT == Convert.ToInt32(0))
+            if (objTECCONTRATO.IDPORT == null || objTECCONTRATO.IDPORT == 0)
             {
                 sErros.Add("Informe Portador");
             }
-            if (objTECCONTRATO.IDTIPDOC == null || objTECCONTRATO.IDTIPDOC == Convert.ToInt32(0))
+            if (objTECCONTRATO.IDTIPDOC == null || objTECCONTRATO.IDTIPDOC == 0)
             {
                 sErros.Add("Informe Tipo de Documento");
             }
@@ -195,11 +195,11 @@ namespace BusinessTec
             switch (DtRef)
             {
                 case "0":
-                    sFiltros += string.Format("DTEMISSAO >= @{0} && DTEMISSAO <= @{1}", 0, 1);
+                    sFiltros += string.Format("DTEMISSAO >= @{0} && DTEMISSAO <= @{1}", iPosicao, iPosicao + 1);
                     break;
 
                 case "1":
-                    sFiltros += string.Format("DTCADASTRO >= @{0} && DTCADASTRO <= @{1}", 0, 1);
+                    sFiltros += string.Format("DTCADASTRO >= @{0} && DTCADASTRO <= @{1}", iPosicao, iPosicao + 1);
                     break;
             }
 

@@ -109,7 +109,7 @@ namespace BusinessTec
                          select c;
                 // ToList runs the query before the using block disposes the context; returning the
                 // query itself would fail on enumeration.
-                return LS.ToList<ViewTecOSATD>();
+                return LS.ToList();
             }
 
 

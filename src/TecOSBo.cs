@@ -27,10 +27,10 @@ namespace BusinessTec
             // the value is the same because day and month are both 01.
             if (objtecOS.DTEMISSAO < Convert.ToDateTime("01/01/1990")) { erros.Add("Data de Emissão Menor que 01/01/1990"); }
 
-            if (objtecOS.IDFILIAL == Convert.ToInt32(0)) { erros.Add("Informe Filial"); }
-            if (objtecOS.IDCLIENTE == Convert.ToInt32(0)) { erros.Add("Informe Cliente"); }
-            if (objtecOS.IDEVENTO == Convert.ToInt32(0)) { erros.Add("Informe Evento de Abertura"); }
-            if (objtecOS.IDMARCA == Convert.ToInt32(0)) { erros.Add("Informe Marca"); }
+            if (objtecOS.IDFILIAL == 0) { erros.Add("Informe Filial"); }
+            if (objtecOS.IDCLIENTE == 0) { erros.Add("Informe Cliente"); }
+            if (objtecOS.IDEVENTO == 0) { erros.Add("Informe Evento de Abertura"); }
+            if (objtecOS.IDMARCA == 0) { erros.Add("Informe Marca"); }
             if (objtecOS.PRODUTO == null) { erros.Add("Informe Objeto"); }
 
             return erros;
@@ -237,7 +237,7 @@ namespace BusinessTec
             if (objOs.TIPO == "OS") { return false; }
             var lstItem = TecOSItemBo.GetAllByOS(wIdOs);
 
-            objOs.DTAPROVA = Convert.ToDateTime(wData);
+            objOs.DTAPROVA = wData;
             objOs.OPAPROVA = wIdFunc;
             objOs.TIPO = "OS";
 
@@ -280,10 +280,10 @@ namespace BusinessTec
             switch (DtRef)
             {
                 case "0":
-                    lstrFiltros += String.Format("(DTEMISSAO >= @{0} && DTEMISSAO <= @{1})", 0, 1);
+                    lstrFiltros += String.Format("(DTEMISSAO >= @{0} && DTEMISSAO <= @{1})", i, i + 1);
                     break;
                 case "1":
-                    lstrFiltros += String.Format("(DTCADASTRO >= @{0} && DTCADASTRO <= @{1})", 0, 1);
+                    lstrFiltros += String.Format("(DTCADASTRO >= @{0} && DTCADASTRO <= @{1})", i, i + 1);
                     break;
             }
             Valores.Add(DataIni);

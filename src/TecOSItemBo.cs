@@ -18,7 +18,7 @@ namespace BusinessTec
             {
                 erros.Add("Informe a quantidade");
             }
-            if (objtecOSitem.IDPRODUTO == Convert.ToInt32(0))
+            if (objtecOSitem.IDPRODUTO == 0)
             {
                 erros.Add("Informe Produto/Serviço");
             }

@@ -23,7 +23,7 @@ namespace BusinessTec
             // A zero quantity is rejected; a negative one passes this check.
             if (objtecOSitem.QUANT == 0) { retorno.Add("Informe a quantidade"); }
             // IDPRODUTO of 0 means no product or service was chosen.
-            if (objtecOSitem.IDPRODUTO == Convert.ToInt32(0)) { retorno.Add("Informe Produto/Serviço"); }
+            if (objtecOSitem.IDPRODUTO == 0) { retorno.Add("Informe Produto/Serviço"); }
 
             return retorno;
         }

@@ -115,7 +115,7 @@ namespace BusinessTec
             int i = 0;
             // Always occupies @0 and @1 with the inclusive date range. Example: with a salesperson
             // and situation "AB", the filter uses @0..@4, company last.
-            filtros += $"(DATA >= @{0} && DATA <= @{1})";
+            filtros += $"(DATA >= @{i} && DATA <= @{i + 1})";
             Valores.Add(DataIni);
             Valores.Add(DataFim);
             i += 2;

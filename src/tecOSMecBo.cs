@@ -25,9 +25,9 @@ namespace BusinessTec
             if (objtecOSMEC.DTEMISSAO < Convert.ToDateTime("01/01/1990")) { retorno.Add("Data de Emissão Menor que 01/01/1990"); }
             // A zero id for branch, client or vehicle means none was chosen; each check adds its
             // own message.
-            if (objtecOSMEC.IDFILIAL == Convert.ToInt32(0)) { retorno.Add("Informe Filial"); }
-            if (objtecOSMEC.IDCLIENTE == Convert.ToInt32(0)) { retorno.Add("Informe Cliente"); }
-            if (objtecOSMEC.IDVEICULO == Convert.ToInt32(0)) { retorno.Add("Informe Veículo"); }
+            if (objtecOSMEC.IDFILIAL == 0) { retorno.Add("Informe Filial"); }
+            if (objtecOSMEC.IDCLIENTE == 0) { retorno.Add("Informe Cliente"); }
+            if (objtecOSMEC.IDVEICULO == 0) { retorno.Add("Informe Veículo"); }
             return retorno;
         }
         /// <summary>
@@ -105,7 +105,7 @@ namespace BusinessTec
             if (antTecOsMec.TIPO == "OS") { return false; }
             var produtos = TecOSMec1Bo.GetAllByOS(wIdOs);
 
-            antTecOsMec.DTAPROVA = Convert.ToDateTime(wData);
+            antTecOsMec.DTAPROVA = wData;
             antTecOsMec.OPAPROVA = wIdFunc;
             // Setting TIPO to "OS" is what makes later item inserts, updates and deletes move
             // stock.
@@ -253,7 +253,7 @@ namespace BusinessTec
             {
                 // "IDOS > 0" is always true; it only gives the later " && " clauses something to
                 // follow.
-                Pesquisa += String.Format("IDOS > 0", numParams);
+                Pesquisa += "IDOS > 0";
             }
             //-1 filia
             if (IdFilial > 0)
