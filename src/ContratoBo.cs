@@ -60,17 +60,14 @@ namespace BusinessTec
         public static TECCONTRATO GetByID(int IdContrato)
         {
             ClasseBaseDao<TECCONTRATO> oTDAO = new ClasseBaseDao<TECCONTRATO>();
-            TECCONTRATO oTECCONTRATO = oTDAO.GetByID("IdContrato", IdContrato);
-            return oTECCONTRATO;
+            return oTDAO.GetByID("IdContrato", IdContrato);
         }
         public static List<ViewTecContrato> GetAllByEmpresa(int wIdEmpresa)
         {
             using (WeldaraEntities ctx = new WeldaraEntities())
             {
                 IQueryable<ViewTecContrato> qry = ctx.ViewTecContrato.Where(e => e.IDEMPRESA == wIdEmpresa).OrderBy(e => e.IDCONTRATO);
-                List<ViewTecContrato> lista = qry.ToList();
-
-                return lista;
+                return qry.ToList();
             }
         }
 
@@ -81,9 +78,7 @@ namespace BusinessTec
                 // "AT" is the active situation.
                 IQueryable<ViewTecContrato> qry = ctx.ViewTecContrato.Where(e => e.IDCLIENTE == wIdCliente && e.SITUACAO == "AT")
                                                                            .OrderBy(e => e.IDCONTRATO);
-                List<ViewTecContrato> lista = qry.ToList();
-
-                return lista;
+                return qry.ToList();
             }
         }
 
@@ -93,9 +88,7 @@ namespace BusinessTec
             {
                 IQueryable<ViewTecContrato> qry = ctx.ViewTecContrato.Where(e => e.IDEMPRESA == wIdEmpresa && e.SITUACAO == "AT")
                                                                            .OrderBy(e => e.IDCONTRATO);
-                List<ViewTecContrato> lista = qry.ToList();
-
-                return lista;
+                return qry.ToList();
             }
         }
         public static List<ViewTecContrato> GetAllByContratp(int wIdContrato)
@@ -103,8 +96,7 @@ namespace BusinessTec
             using (WeldaraEntities ctx = new WeldaraEntities())
             {
                 IQueryable<ViewTecContrato> qry = ctx.ViewTecContrato.Where(e => e.IDCONTRATO == wIdContrato).OrderBy(e => e.IDCONTRATO);
-                List<ViewTecContrato> lista = qry.ToList();
-                return lista;
+                return qry.ToList();
             }
         }
 
@@ -123,8 +115,7 @@ namespace BusinessTec
         public static List<ViewTecContrato> GetAllByQuery(string Filtros, List<object> Valores, string Ordem)
         {
             ClasseBaseDao<ViewTecContrato> TDAO = new ClasseBaseDao<ViewTecContrato>();
-            List<ViewTecContrato> TList = TDAO.GetByQuery(Filtros, Valores, Ordem, "");
-            return TList;
+            return TDAO.GetByQuery(Filtros, Valores, Ordem, "");
         }
         public static List<TECCONTRATO> GetAllByQueryRel(string Filtros, List<object> Valores, string Ordem)
         {
@@ -134,9 +125,7 @@ namespace BusinessTec
                             .Include("CLIENTE")
                             .Where(Filtros, Valores.ToArray())
                             .OrderBy(Ordem);
-                List<TECCONTRATO> TList = qry.ToList();
-
-                return TList;
+                return qry.ToList();
             }
         }
         /// <summary>
@@ -175,8 +164,7 @@ namespace BusinessTec
                 if (oQry == null) { return null; }
                 // Detached so the copy made from this entity is not tracked by this context.
                 ctx.Entry(oQry).State = System.Data.Entity.EntityState.Detached;
-                TECCONTRATO oClone = clonar.CopyEntity(ctx, oQry, false);
-                return oClone;
+                return clonar.CopyEntity(ctx, oQry, false);
             }
 
         }

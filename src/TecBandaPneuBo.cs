@@ -33,10 +33,9 @@ namespace BusinessTec
 
         public static tecBANDAPNEU getTecBandaPneu(int IDBanda)
         {
-            WeldaraEntities ctx = null;
             tecBANDAPNEU objCOL = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
 
 
@@ -77,12 +76,11 @@ namespace BusinessTec
 
 
 
-            WeldaraEntities ctx = null;
 
             List<tecBANDAPNEU> ListR;
 
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 // Alphabetical by description, for pick lists.
                 var Lista = from o in ctx.tecBANDAPNEU

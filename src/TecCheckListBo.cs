@@ -35,10 +35,9 @@ namespace BusinessTec
 
         public static tecCheckList getTecCheckList(int IDCHECKLIST)
         {
-            WeldaraEntities ctx = null;
             tecCheckList objCOL = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 objCOL = ctx.tecCheckList.Where(e => e.IDCHECKLIST == IDCHECKLIST).FirstOrDefault();
 
@@ -62,10 +61,9 @@ namespace BusinessTec
         {
 
 
-            WeldaraEntities ctx = null;
             tecCheckList objCOL = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 objCOL = ctx.tecCheckList.Where(e => e.IDEMPRESA == IdEmpresa).FirstOrDefault();
 
@@ -102,12 +100,11 @@ namespace BusinessTec
 
 
 
-            WeldaraEntities ctx = null;
             
             List<tecCheckList> ListR;
 
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 // Sorted by description for display, unlike GetAllByEmpresa, which keeps whatever
                 // order the base DAO uses.

@@ -43,10 +43,9 @@ namespace BusinessTec
           
 
 
-            WeldaraEntities ctx = null;
 
             List<tecCheckListItem> LIstaRetorno;
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 // Ordering by IDCHECKLISTITEM keeps the items in insertion order when ids
                 // increase.
@@ -74,10 +73,9 @@ namespace BusinessTec
 
 
 
-            WeldaraEntities ctx = null;
 
             List<ViewTecCheckListItem> LIstaRetorno;
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 var LIst = from o in ctx.ViewTecCheckListItem
                            where o.IDCHECKLIST == IdCheckList

@@ -38,10 +38,9 @@ namespace BusinessTec
           
 
 
-            WeldaraEntities ctx = null;
 
             List<tecCONTRATOEQUIP> LIstaRetorno;
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 // Lists every piece of equipment of one contract, in id order; an unknown contract
                 // yields an empty list.

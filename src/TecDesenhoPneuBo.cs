@@ -33,10 +33,9 @@ namespace BusinessTec
 
         public static tecDESENHOPNEU getTecDesenhoPneu(int IDDESENHOPNEU)
         {
-            WeldaraEntities ctx = null;
             tecDESENHOPNEU objCOL = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
 
 

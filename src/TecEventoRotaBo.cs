@@ -34,10 +34,9 @@ namespace BusinessTec
 
         public static tecEVENTOROTA getTecEvento(int IDEVENTOROTA)
         {
-            WeldaraEntities ctx = null;
             tecEVENTOROTA objCOL = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
 
 
@@ -91,14 +90,13 @@ namespace BusinessTec
             }
 
 
-            WeldaraEntities ctx = null;
 
             List<tecEVENTOROTA> ListR;
 
 
             // Opens the context on the chosen connection, so the same query can run against
             // another database.
-            using (ctx = new WeldaraEntities(strconexao))
+            using (var ctx = new WeldaraEntities(strconexao))
             {
                 var Lista = from o in ctx.tecEVENTOROTA
                             where o.IDEMPRESA==wIdEmpresa
@@ -124,12 +122,11 @@ namespace BusinessTec
 
 
 
-            WeldaraEntities ctx = null;
 
             List<tecEVENTOROTA> ListR;
 
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 var Lista = from o in ctx.tecEVENTOROTA
                             where o.IDEMPRESA == wIdEmpresa 

@@ -33,10 +33,9 @@ namespace BusinessTec
 
         public static tecMARCAPNEU getTecMarcaPneu(int IDMARCAPNEU)
         {
-            WeldaraEntities ctx = null;
             tecMARCAPNEU objCOL = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
 
 

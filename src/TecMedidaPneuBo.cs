@@ -33,10 +33,9 @@ namespace BusinessTec
 
         public static tecMEDIDAPNEU getTecMedidaPneu(int IDMEDIDAPNEU)
         {
-            WeldaraEntities ctx = null;
             tecMEDIDAPNEU objCOL = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
 
                 // The parameter is compared with the IDMEDIDA column.

@@ -47,10 +47,9 @@ namespace BusinessTec
             {
             
 
-            WeldaraEntities ctx = null;
             tecOSATD objCOL = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 objCOL = ctx.tecOSATD.Where(e => e.IDOS == IDOS).FirstOrDefault();
 
@@ -70,10 +69,9 @@ namespace BusinessTec
         {
 
 
-            WeldaraEntities ctx = null;
 
             List<tecOSATD> LIstaRetorno;
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 // Ordered by IDOSATD so attendances appear in insertion order when ids increase.
                 var LIst = from o in ctx.tecOSATD
@@ -97,9 +95,8 @@ namespace BusinessTec
 
 
 
-            WeldaraEntities ctx = null;
 
-            using (ctx = new WeldaraEntities())
+            using (var ctx = new WeldaraEntities())
             {
                 // Same filter as GetAllByOS but over the view; the entities are not detached and
                 // come from a disposed context.

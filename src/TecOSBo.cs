@@ -124,8 +124,7 @@ namespace BusinessTec
 
         public static List<ViewTecOS> GetAllByQuery(string Filtros, List<object> Valores, string Ordem)
         {
-            var lstObj = new ClasseBaseDao<ViewTecOS>().GetByQuery(Filtros, Valores, Ordem);
-            return lstObj;
+            return new ClasseBaseDao<ViewTecOS>().GetByQuery(Filtros, Valores, Ordem);
         }
         public static List<tecOS> GetAllByQueryRel(string Filtros, List<object> Valores, string Ordem)
         {
@@ -146,9 +145,7 @@ namespace BusinessTec
         {
             using (var context = new WeldaraEntities())
             {
-                var objQuery = context.tecOSITEM.Where(e => e.IDOS == IdTecOs).Sum(e=> e.QUANT * e.VLRUNIT);
-
-                return objQuery;
+                return context.tecOSITEM.Where(e => e.IDOS == IdTecOs).Sum(e=> e.QUANT * e.VLRUNIT);
             }
         }
 
@@ -156,9 +153,7 @@ namespace BusinessTec
         {
             using (var context = new WeldaraEntities())
             {
-                var objQuery = context.tecOSITEM.Where(e => e.IDOS == IdTecOs).Select(e=> e.IDOSITEM).Count();
-
-                return objQuery;
+                return context.tecOSITEM.Where(e => e.IDOS == IdTecOs).Select(e=> e.IDOSITEM).Count();
             }
         }
 
@@ -266,8 +261,7 @@ namespace BusinessTec
                 if (tecOs == null) { return null; }
 
                 context.Entry(tecOs).State = System.Data.Entity.EntityState.Detached;
-                var tecOsCopy = clonar.CopyEntity(context, tecOs, false);
-                return tecOsCopy;
+                return clonar.CopyEntity(context, tecOs, false);
             }
         }
 
@@ -378,12 +372,7 @@ namespace BusinessTec
         /// </summary>
         public static PropertyInfo[] RetrieveProperties()
         {
-            var e = new ViewTecOS();
-            Type t = e.GetType();
-
-            // Property array
-            PropertyInfo[] properties = t.GetProperties();
-            return properties;
+            return typeof(ViewTecOS).GetProperties();
         }
     }
 }

@@ -30,8 +30,7 @@ namespace BusinessTec
         /// <returns></returns>
         public static tecOSCheckList GetByID(int IDOSCheckList)
         {
-            var query = new ClasseBaseDao<tecOSCheckList>().GetByID("IDOSCHECKLIST", IDOSCheckList);
-            return query;
+            return new ClasseBaseDao<tecOSCheckList>().GetByID("IDOSCHECKLIST", IDOSCheckList);
         }
         /// <summary>
         /// Busca a view do tecOSCheckList pelo Id
@@ -42,8 +41,7 @@ namespace BusinessTec
         {
             // Reads the ViewTecOSATD view keyed by the same IDOSCHECKLIST column as the checklist
             // table.
-            var query = new ClasseBaseDao<ViewTecOSATD>().GetByID("IDOSCHECKLIST", IDOSCheckList);
-            return query;
+            return new ClasseBaseDao<ViewTecOSATD>().GetByID("IDOSCHECKLIST", IDOSCheckList);
         }
         /// <summary>
         /// Busca os Itens de CheckList da Ordem de Serviço pelo IdOS

@@ -28,8 +28,7 @@ namespace BusinessTec
         /// <returns></returns>
         public static tecOSINSPECAO GetByID(int IDOSInspecao)
         {
-            var query = new ClasseBaseDao<tecOSINSPECAO>().GetByID("IDOSINSPECAO", IDOSInspecao);
-            return query;
+            return new ClasseBaseDao<tecOSINSPECAO>().GetByID("IDOSINSPECAO", IDOSInspecao);
         }
         /// <summary>
         /// Busca o pela Chave Secundaria

@@ -34,8 +34,7 @@ namespace BusinessTec
         /// <returns></returns>
         public static tecOSMEC1 GetByID(int IDOSMec1)
         {
-            var query = new ClasseBaseDao<tecOSMEC1>().GetByID("IDOSMEC1", IDOSMec1);
-            return query;
+            return new ClasseBaseDao<tecOSMEC1>().GetByID("IDOSMEC1", IDOSMec1);
         }
         /// <summary>
         /// Busca os Itens por IdOS

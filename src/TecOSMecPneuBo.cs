@@ -29,8 +29,7 @@ namespace BusinessTec
         public static tecOSMECPNEU GetByID(int IDOSMecPneu)
         {
             // The key column is IDOSPNEU, not a name built from the class name.
-            var query = new ClasseBaseDao<tecOSMECPNEU>().GetByID("IDOSPNEU", IDOSMecPneu);
-            return query;
+            return new ClasseBaseDao<tecOSMECPNEU>().GetByID("IDOSPNEU", IDOSMecPneu);
         }
 
         /// <summary>
@@ -41,8 +40,7 @@ namespace BusinessTec
         public static ViewTecOSMECPNEU GetByIDView(int IdMecPneu)
         {
             // The view is looked up by the same IDOSPNEU key as the table.
-            var query = new ClasseBaseDao<ViewTecOSMECPNEU>().GetByID("IDOSPNEU", IdMecPneu);
-            return query;
+            return new ClasseBaseDao<ViewTecOSMECPNEU>().GetByID("IDOSPNEU", IdMecPneu);
         }
 
         /// <summary>
@@ -79,9 +77,7 @@ namespace BusinessTec
         /// <param name="objtecOSMECPNEU">Objeto a ser alterado</param>        
         public static void Alterar(tecOSMECPNEU objtecOSMECPNEU, int wIdFunc)
         {
-            // The previous record is read before the update, but its value is not used, and
-            // neither is wIdFunc; the update alone decides the result.
-            tecOSMECPNEU antTecOsMecPneu = GetByID(objtecOSMECPNEU.IDOSPNEU);
+            // wIdFunc is not used; the update alone decides the result.
             new ClasseBaseDao<tecOSMECPNEU>().Atualizar(objtecOSMECPNEU, "");
 
 

@@ -41,8 +41,7 @@ namespace BusinessTec
                  .Where(e => e.IDROTA == IdROTA).OrderBy(e => e.IDROTACLIENTE);
 
                 // Materialized before returning so the query runs while the context is still open.
-                List<tecROTACLIENTE> lista = retorno.ToList();
-                return lista;
+                return retorno.ToList();
 
             }
         }
@@ -53,8 +52,7 @@ namespace BusinessTec
                 var retorno = _context.ViewTecRotaCliente
                  .Where(e => e.IDROTA == IdROTA).OrderBy(e => e.IDROTACLIENTE);
 
-                List<ViewTecRotaCliente> lista = retorno.ToList();
-                return lista;
+                return retorno.ToList();
 
             }
         }
@@ -99,8 +97,7 @@ namespace BusinessTec
                             ).OrderBy(e => e.DATA).ThenBy(e => e.CODROTA);
                     
 
-                List<ViewTecRotaCliente> lista = retorno.ToList();
-                return lista;
+                return retorno.ToList();
 
             }
         }
@@ -129,8 +126,7 @@ namespace BusinessTec
                             ).OrderBy(e => e.DATA).ThenBy(e => e.CODROTA);
 
 
-                List<ViewTecRotaCliente> lista = retorno.ToList();
-                return lista;
+                return retorno.ToList();
 
             }
         }

@@ -50,8 +50,7 @@ namespace BusinessTec
         {
             // Returns what the DAO gives for an unknown id; Aprovar and the item methods read
             // fields from it without a null check.
-            var query = new ClasseBaseDao<tecOSMEC>().GetByID("IdOS", IdOS);
-            return query;
+            return new ClasseBaseDao<tecOSMEC>().GetByID("IdOS", IdOS);
         }
         /// <summary>
         /// Busca o TecTecOsMec de pelo Id 
@@ -60,8 +59,7 @@ namespace BusinessTec
         /// <returns></returns>
         public static ViewTecOsMec GetByIDView(int IdOS)
         {
-            var query = new ClasseBaseDao<ViewTecOsMec>().GetByID("IdOS", IdOS);
-            return query;
+            return new ClasseBaseDao<ViewTecOsMec>().GetByID("IdOS", IdOS);
         }
         /// <summary>
         /// Busca o TecOs de pelo Código
@@ -160,8 +158,7 @@ namespace BusinessTec
                 // Sum over a nullable product: items with a null quantity or price add nothing,
                 // and an order with no items gives null, not 0. Example: 2 × 10.50 plus 1 × 4.00
                 // gives 25.00.
-                var result = dba.tecOSMEC1.Where(e=>e.IDOS==IdTecOs).Select(e => e.QUANT * e.VLRUNIT).Sum();
-                return result;
+                return dba.tecOSMEC1.Where(e=>e.IDOS==IdTecOs).Select(e => e.QUANT * e.VLRUNIT).Sum();
             }
         }
         public static int QtdeItens(int IdTecOs)
@@ -169,8 +166,7 @@ namespace BusinessTec
             using (WeldaraEntities dba = new WeldaraEntities())
             {
                 // Counts every item of the order, products and services alike.
-                var result = dba.tecOSMEC1.Where(e => e.IDOS == IdTecOs).Select(e => e.IDOSMEC1).Count();
-                return result;
+                return dba.tecOSMEC1.Where(e => e.IDOS == IdTecOs).Select(e => e.IDOSMEC1).Count();
             }
         }
         public static int QtdeServicosSemTecnico(int IdTecOs)
@@ -178,8 +174,7 @@ namespace BusinessTec
             using (WeldaraEntities dba = new WeldaraEntities())
             {
                 // Counts only service items ("S") with no technician assigned.
-                var result = dba.ViewTecOsMec1.Where(e => e.IDOS == IdTecOs  &&  e.IDFUNC == null && e.TIPOPROD == "S").Select(e => e.IDOSMEC1).Count();
-                return result;
+                return dba.ViewTecOsMec1.Where(e => e.IDOS == IdTecOs  &&  e.IDFUNC == null && e.TIPOPROD == "S").Select(e => e.IDOSMEC1).Count();
             }
         }
         /// <summary>
@@ -311,19 +306,16 @@ namespace BusinessTec
                 // Original is detached before copying; null when no order matches.
                 if (Original == null) { return null; }
                 dba.Entry(Original).State = System.Data.Entity.EntityState.Detached;
-                tecOSMEC OriginalClone = DAO.clonar.CopyEntity<tecOSMEC>(dba, Original, false);
-                return OriginalClone;
+                return DAO.clonar.CopyEntity<tecOSMEC>(dba, Original, false);
             }
         }
         public static decimal ValorRecebido(int IdOS)
         {
-            decimal wTotalRecebido = 0;
             using (WeldaraEntities dba = new WeldaraEntities())
             {
                 // Cancelled receivables ("CA") are left out, as ExisteRec does.
-                wTotalRecebido = dba.ViewRECDUP.Where(e => e.IDOS == IdOS && e.SITUACAO != "CA").Sum(e => e.VLRRECEBIDO) ?? 0;
+                return dba.ViewRECDUP.Where(e => e.IDOS == IdOS && e.SITUACAO != "CA").Sum(e => e.VLRRECEBIDO) ?? 0;
             }
-            return wTotalRecebido;
         }
        
       
