@@ -134,14 +134,14 @@ namespace BusinessTec
         /// </summary>
         public static void Salvar(TECCONTRATO objTECCONTRATO)
         {
-            Int32? iIdContrato = 0;
+            Int32? iCodContrato = 0;
             using (WeldaraEntities ctx = new WeldaraEntities())
             {
 
-                iIdContrato = ctx.GetId(objTECCONTRATO.IDEMPRESA, "TECCONTRATO", 1).Max();
+                iCodContrato = ctx.GetId(objTECCONTRATO.IDEMPRESA, "TECCONTRATO", 1).Max();
             }
             // Value throws if GetId yielded no id, so the insert never happens without a code.
-            objTECCONTRATO.CODCONTRATO = iIdContrato.Value;
+            objTECCONTRATO.CODCONTRATO = iCodContrato.Value;
             // A number typed by the user is kept; only a blank one is generated, e.g. code 42
             // becomes "000042/" followed by the current year.
             if (string.IsNullOrEmpty(objTECCONTRATO.NUMCONTRATO)) { 
@@ -160,11 +160,11 @@ namespace BusinessTec
 
             using (WeldaraEntities ctx = new WeldaraEntities())
             {
-                var oQry = ctx.TECCONTRATO.Where(e => e.IDCONTRATO == IdContrato).FirstOrDefault();
-                if (oQry == null) { return null; }
+                var oContrato = ctx.TECCONTRATO.Where(e => e.IDCONTRATO == IdContrato).FirstOrDefault();
+                if (oContrato == null) { return null; }
                 // Detached so the copy made from this entity is not tracked by this context.
-                ctx.Entry(oQry).State = System.Data.Entity.EntityState.Detached;
-                return clonar.CopyEntity(ctx, oQry, false);
+                ctx.Entry(oContrato).State = System.Data.Entity.EntityState.Detached;
+                return clonar.CopyEntity(ctx, oContrato, false);
             }
 
         }

@@ -33,24 +33,24 @@ namespace BusinessTec
 
         public static tecBANDAPNEU getTecBandaPneu(int IDBanda)
         {
-            tecBANDAPNEU objCOL = null;
+            tecBANDAPNEU objTecBandaPneu = null;
 
             using (var ctx = new WeldaraEntities())
             {
 
 
 
-                objCOL = ctx.tecBANDAPNEU.Where(e => e.IDBANDAPNEU == IDBanda).FirstOrDefault();
+                objTecBandaPneu = ctx.tecBANDAPNEU.Where(e => e.IDBANDAPNEU == IDBanda).FirstOrDefault();
 
-                if (objCOL != null)
+                if (objTecBandaPneu != null)
                 {
                     // Detaching lets the returned entity be updated later through another context
                     // without a duplicate-tracking error.
-                    ctx.Entry(objCOL).State = System.Data.Entity.EntityState.Detached;
+                    ctx.Entry(objTecBandaPneu).State = System.Data.Entity.EntityState.Detached;
                 }
             }
 
-            return objCOL;
+            return objTecBandaPneu;
 
         }
 

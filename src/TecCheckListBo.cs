@@ -35,21 +35,21 @@ namespace BusinessTec
 
         public static tecCheckList getTecCheckList(int IDCHECKLIST)
         {
-            tecCheckList objCOL = null;
+            tecCheckList objTecCheckList = null;
 
             using (var ctx = new WeldaraEntities())
             {
-                objCOL = ctx.tecCheckList.Where(e => e.IDCHECKLIST == IDCHECKLIST).FirstOrDefault();
+                objTecCheckList = ctx.tecCheckList.Where(e => e.IDCHECKLIST == IDCHECKLIST).FirstOrDefault();
 
-                if (objCOL != null)
+                if (objTecCheckList != null)
                 {
                     // Detaching before the context is disposed returns a plain object that a later
                     // Atualizar on another context can attach without a tracking conflict.
-                    ctx.Entry(objCOL).State = System.Data.Entity.EntityState.Detached;
+                    ctx.Entry(objTecCheckList).State = System.Data.Entity.EntityState.Detached;
                 }
             }
 
-            return objCOL;
+            return objTecCheckList;
 
         }
 
@@ -61,19 +61,19 @@ namespace BusinessTec
         {
 
 
-            tecCheckList objCOL = null;
+            tecCheckList objTecCheckList = null;
 
             using (var ctx = new WeldaraEntities())
             {
-                objCOL = ctx.tecCheckList.Where(e => e.IDEMPRESA == IdEmpresa).FirstOrDefault();
+                objTecCheckList = ctx.tecCheckList.Where(e => e.IDEMPRESA == IdEmpresa).FirstOrDefault();
 
-                if (objCOL != null)
+                if (objTecCheckList != null)
                 {
-                    ctx.Entry(objCOL).State = System.Data.Entity.EntityState.Detached;
+                    ctx.Entry(objTecCheckList).State = System.Data.Entity.EntityState.Detached;
                 }
             }
 
-            return objCOL;
+            return objTecCheckList;
 
         }
 

@@ -13,7 +13,7 @@ namespace BusinessTec
         /// <summary>
         /// Items have no validation rule, so the returned list is always empty.
         /// </summary>
-        public static List<string> Validar(tecCheckListItem objtecOSitem)
+        public static List<string> Validar(tecCheckListItem objtecCheckListItem)
         {
             
             List<string> Lista = new List<string>();
@@ -25,16 +25,16 @@ namespace BusinessTec
 
 
 
-        public static tecCheckListItem GetByID(int IDOSAtd)
+        public static tecCheckListItem GetByID(int IDCheckListItem)
         {
             ClasseBaseDao<tecCheckListItem> BaseDao = new ClasseBaseDao<tecCheckListItem>();
-            return BaseDao.GetByID("IDCHECKLISTITEM", IDOSAtd);
+            return BaseDao.GetByID("IDCHECKLISTITEM", IDCheckListItem);
         }
 
-        public static ViewTecCheckListItem GetByViewID(int IDOSAtd)
+        public static ViewTecCheckListItem GetByViewID(int IDCheckListItem)
         {
             ClasseBaseDao<ViewTecCheckListItem> BaseDao = new ClasseBaseDao<ViewTecCheckListItem>();
-            return BaseDao.GetByID("IDCHECKLISTITEM", IDOSAtd);
+            return BaseDao.GetByID("IDCHECKLISTITEM", IDCheckListItem);
         }
 
         public static List<tecCheckListItem> GetAllByCheckList(int IdCheckList)
@@ -44,20 +44,20 @@ namespace BusinessTec
 
 
 
-            List<tecCheckListItem> LIstaRetorno;
+            List<tecCheckListItem> ListaRetorno;
             using (var ctx = new WeldaraEntities())
             {
                 // Ordering by IDCHECKLISTITEM keeps the items in insertion order when ids
                 // increase.
-                var LIst = from o in ctx.tecCheckListItem
+                var Lista = from o in ctx.tecCheckListItem
                            where o.IDCHECKLIST == IdCheckList
                            orderby o.IDCHECKLISTITEM
                            select o;
 
-                LIstaRetorno = LIst.ToList();
+                ListaRetorno = Lista.ToList();
             }
 
-            return LIstaRetorno;
+            return ListaRetorno;
 
 
 
@@ -74,18 +74,18 @@ namespace BusinessTec
 
 
 
-            List<ViewTecCheckListItem> LIstaRetorno;
+            List<ViewTecCheckListItem> ListaRetorno;
             using (var ctx = new WeldaraEntities())
             {
-                var LIst = from o in ctx.ViewTecCheckListItem
+                var Lista = from o in ctx.ViewTecCheckListItem
                            where o.IDCHECKLIST == IdCheckList
                            orderby o.IDCHECKLISTITEM
                            select o;
 
-                LIstaRetorno = LIst.ToList();
+                ListaRetorno = Lista.ToList();
             }
 
-            return LIstaRetorno;
+            return ListaRetorno;
 
 
 

@@ -13,7 +13,7 @@ namespace BusinessTec
           /// <summary>
           /// No rule is checked, so the returned list is always empty.
           /// </summary>
-          public static List<string> Validar(tecCONTRATOEQUIP objteccontrato)
+          public static List<string> Validar(tecCONTRATOEQUIP objtecCONTRATOEQUIP)
         {
             
             List<string> Lista = new List<string>();
@@ -25,10 +25,10 @@ namespace BusinessTec
 
 
 
-        public static tecCONTRATOEQUIP GetByID(int IDCONTRATOItem)
+        public static tecCONTRATOEQUIP GetByID(int IDCONTRATOEQUIP)
         {
             ClasseBaseDao<tecCONTRATOEQUIP> BaseDao = new ClasseBaseDao<tecCONTRATOEQUIP>();
-            return BaseDao.GetByID("IDCONTRATOEQUIP", IDCONTRATOItem);
+            return BaseDao.GetByID("IDCONTRATOEQUIP", IDCONTRATOEQUIP);
         }
 
         public static List<tecCONTRATOEQUIP> GetAllByContrato(int wIDCONTRATO)
@@ -39,20 +39,20 @@ namespace BusinessTec
 
 
 
-            List<tecCONTRATOEQUIP> LIstaRetorno;
+            List<tecCONTRATOEQUIP> ListaRetorno;
             using (var ctx = new WeldaraEntities())
             {
                 // Lists every piece of equipment of one contract, in id order; an unknown contract
                 // yields an empty list.
-                var LIst = from o in ctx.tecCONTRATOEQUIP
+                var Lista = from o in ctx.tecCONTRATOEQUIP
                            where o.IDCONTRATO == wIDCONTRATO
                            orderby o.IDCONTRATOEQUIP
                            select o;
 
-                LIstaRetorno = LIst.ToList();
+                ListaRetorno = Lista.ToList();
             }
 
-            return LIstaRetorno;
+            return ListaRetorno;
 
 
 

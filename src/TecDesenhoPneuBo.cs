@@ -33,24 +33,24 @@ namespace BusinessTec
 
         public static tecDESENHOPNEU getTecDesenhoPneu(int IDDESENHOPNEU)
         {
-            tecDESENHOPNEU objCOL = null;
+            tecDESENHOPNEU objTecDesenhoPneu = null;
 
             using (var ctx = new WeldaraEntities())
             {
 
 
                 // The parameter is matched against the IDDESENHO column.
-                objCOL = ctx.tecDESENHOPNEU.Where(e => e.IDDESENHO == IDDESENHOPNEU).FirstOrDefault();
+                objTecDesenhoPneu = ctx.tecDESENHOPNEU.Where(e => e.IDDESENHO == IDDESENHOPNEU).FirstOrDefault();
 
-                if (objCOL != null)
+                if (objTecDesenhoPneu != null)
                 {
                     // Detached so the caller can edit the object and pass it to Alterar, which
                     // uses its own context.
-                    ctx.Entry(objCOL).State = System.Data.Entity.EntityState.Detached;
+                    ctx.Entry(objTecDesenhoPneu).State = System.Data.Entity.EntityState.Detached;
                 }
             }
 
-            return objCOL;
+            return objTecDesenhoPneu;
 
         }
 

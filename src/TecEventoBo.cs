@@ -26,14 +26,14 @@ namespace BusinessTec
         /// </summary>
         public static tecEVENTO getTecEvento(int IDEVENTO)
         {
-            tecEVENTO SetCt = null;
+            tecEVENTO objTecEvento = null;
             using(var context = new WeldaraEntities())
             {
-                SetCt = context.tecEVENTO.Where(e => e.IDEVENTO == IDEVENTO).FirstOrDefault();
-                if (SetCt != null) context.Entry(SetCt).State = System.Data.Entity.EntityState.Detached;
+                objTecEvento = context.tecEVENTO.Where(e => e.IDEVENTO == IDEVENTO).FirstOrDefault();
+                if (objTecEvento != null) context.Entry(objTecEvento).State = System.Data.Entity.EntityState.Detached;
 
             }
-            return SetCt;
+            return objTecEvento;
         }
 
         public static void Alterar(tecEVENTO objtecEVENTO)
@@ -90,12 +90,12 @@ namespace BusinessTec
         /// </summary>
         public static void Salvar(tecEVENTO objtecEVENTO)
         {
-            int? maxIDMODELO;
+            int? CodEvento;
             using (var context = new WeldaraEntities())
             {
-                maxIDMODELO = context.GetId(objtecEVENTO.IDEMPRESA, "tecEVENTO", 1).Max();
+                CodEvento = context.GetId(objtecEVENTO.IDEMPRESA, "tecEVENTO", 1).Max();
             }
-            objtecEVENTO.CODEVENTO = maxIDMODELO.Value;
+            objtecEVENTO.CODEVENTO = CodEvento.Value;
             new ClasseBaseDao<tecEVENTO>().Inserir(objtecEVENTO);
         }
 

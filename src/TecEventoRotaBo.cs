@@ -14,13 +14,13 @@ namespace BusinessTec
     {
 
 
-        public static List<string> Validar(tecEVENTOROTA objTecEvento)
+        public static List<string> Validar(tecEVENTOROTA objTecEventoRota)
         {
 
             List<string> Lista = new List<string>();
 
             // Descriptions of one character or less are rejected, a null one too.
-            if ((objTecEvento.DESCRICAO ?? "").Length <= 1)
+            if ((objTecEventoRota.DESCRICAO ?? "").Length <= 1)
             {
                 Lista.Add("Descrição deve ser preenchida");
             }
@@ -34,24 +34,24 @@ namespace BusinessTec
 
         public static tecEVENTOROTA getTecEvento(int IDEVENTOROTA)
         {
-            tecEVENTOROTA objCOL = null;
+            tecEVENTOROTA objTecEventoRota = null;
 
             using (var ctx = new WeldaraEntities())
             {
 
 
 
-                objCOL = ctx.tecEVENTOROTA.Where(e => e.IDEVENTOROTA == IDEVENTOROTA).FirstOrDefault();
+                objTecEventoRota = ctx.tecEVENTOROTA.Where(e => e.IDEVENTOROTA == IDEVENTOROTA).FirstOrDefault();
 
-                if (objCOL != null)
+                if (objTecEventoRota != null)
                 {
                     // Detached so the object outlives the disposed context and can be sent back to
                     // Alterar.
-                    ctx.Entry(objCOL).State = System.Data.Entity.EntityState.Detached;
+                    ctx.Entry(objTecEventoRota).State = System.Data.Entity.EntityState.Detached;
                 }
             }
 
-            return objCOL;
+            return objTecEventoRota;
 
         }
 

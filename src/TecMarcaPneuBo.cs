@@ -33,23 +33,23 @@ namespace BusinessTec
 
         public static tecMARCAPNEU getTecMarcaPneu(int IDMARCAPNEU)
         {
-            tecMARCAPNEU objCOL = null;
+            tecMARCAPNEU objTecMarcaPneu = null;
 
             using (var ctx = new WeldaraEntities())
             {
 
 
                 // The parameter is compared with the IDMARCA column.
-                objCOL = ctx.tecMARCAPNEU.Where(e => e.IDMARCA == IDMARCAPNEU).FirstOrDefault();
+                objTecMarcaPneu = ctx.tecMARCAPNEU.Where(e => e.IDMARCA == IDMARCAPNEU).FirstOrDefault();
 
-                if (objCOL != null)
+                if (objTecMarcaPneu != null)
                 {
                     // Detaching hands the caller an untracked entity for a later Alterar.
-                    ctx.Entry(objCOL).State = System.Data.Entity.EntityState.Detached;
+                    ctx.Entry(objTecMarcaPneu).State = System.Data.Entity.EntityState.Detached;
                 }
             }
 
-            return objCOL;
+            return objTecMarcaPneu;
 
         }
 

@@ -33,22 +33,22 @@ namespace BusinessTec
 
         public static tecMEDIDAPNEU getTecMedidaPneu(int IDMEDIDAPNEU)
         {
-            tecMEDIDAPNEU objCOL = null;
+            tecMEDIDAPNEU objTecMedidaPneu = null;
 
             using (var ctx = new WeldaraEntities())
             {
 
                 // The parameter is compared with the IDMEDIDA column.
-                objCOL = ctx.tecMEDIDAPNEU.Where(e => e.IDMEDIDA == IDMEDIDAPNEU).FirstOrDefault();
+                objTecMedidaPneu = ctx.tecMEDIDAPNEU.Where(e => e.IDMEDIDA == IDMEDIDAPNEU).FirstOrDefault();
 
-                if (objCOL != null)
+                if (objTecMedidaPneu != null)
                 {
                     // Detaching hands the caller an untracked entity for a later Alterar.
-                    ctx.Entry(objCOL).State = System.Data.Entity.EntityState.Detached;
+                    ctx.Entry(objTecMedidaPneu).State = System.Data.Entity.EntityState.Detached;
                 }
             }
 
-            return objCOL;
+            return objTecMedidaPneu;
 
         }
 

@@ -15,7 +15,7 @@ namespace BusinessTec
         /// <summary>
         /// No rule is checked, so the returned list is always empty.
         /// </summary>
-        public static List<string> Validar(tecOSATD objtecOSitem)
+        public static List<string> Validar(tecOSATD objtecOSATD)
         {
             
             List<string> Lista = new List<string>();
@@ -47,21 +47,21 @@ namespace BusinessTec
             {
             
 
-            tecOSATD objCOL = null;
+            tecOSATD objTecOSAtd = null;
 
             using (var ctx = new WeldaraEntities())
             {
-                objCOL = ctx.tecOSATD.Where(e => e.IDOS == IDOS).FirstOrDefault();
+                objTecOSAtd = ctx.tecOSATD.Where(e => e.IDOS == IDOS).FirstOrDefault();
 
-                if (objCOL != null)
+                if (objTecOSAtd != null)
                 {
                     // Detached so the attendance can be changed and saved through Alterar in
                     // another context.
-                    ctx.Entry(objCOL).State = System.Data.Entity.EntityState.Detached;
+                    ctx.Entry(objTecOSAtd).State = System.Data.Entity.EntityState.Detached;
                 }
             }
 
-            return objCOL;
+            return objTecOSAtd;
 
         }
 
@@ -70,18 +70,18 @@ namespace BusinessTec
 
 
 
-            List<tecOSATD> LIstaRetorno;
+            List<tecOSATD> ListaRetorno;
             using (var ctx = new WeldaraEntities())
             {
                 // Ordered by IDOSATD so attendances appear in insertion order when ids increase.
-                var LIst = from o in ctx.tecOSATD
+                var Lista = from o in ctx.tecOSATD
                            where o.IDOS == wIDOS
                            orderby o.IDOSATD
                            select o;
-                LIstaRetorno = LIst.ToList();
+                ListaRetorno = Lista.ToList();
             }
 
-            return LIstaRetorno;
+            return ListaRetorno;
 
 
 
@@ -100,13 +100,13 @@ namespace BusinessTec
             {
                 // Same filter as GetAllByOS but over the view; the entities are not detached and
                 // come from a disposed context.
-                var LS = from c in ctx.ViewTecOSATD
+                var Lista = from c in ctx.ViewTecOSATD
                          where   c.IDOS == wIDOS 
                          orderby c.IDOSATD
                          select c;
                 // ToList runs the query before the using block disposes the context; returning the
                 // query itself would fail on enumeration.
-                return LS.ToList();
+                return Lista.ToList();
             }
 
 

@@ -164,12 +164,12 @@ namespace BusinessTec
         /// </summary>
         public static void Salvar(tecOS objtecOS)
         {
-            int? maxIDOS;
+            int? CodOS;
             using (var context = new WeldaraEntities())
             {
-                maxIDOS = context.GetId(objtecOS.IDEMPRESA, "tecOS", 1).Max();
+                CodOS = context.GetId(objtecOS.IDEMPRESA, "tecOS", 1).Max();
             }
-            objtecOS.CODOS = maxIDOS.Value;
+            objtecOS.CODOS = CodOS.Value;
             new ClasseBaseDao<tecOS>().Inserir(objtecOS);
             GravarCheckList(objtecOS);
         }

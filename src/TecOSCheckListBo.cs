@@ -14,9 +14,9 @@ namespace BusinessTec
         /// <summary>
         /// Faz a validação do tecOSCheckList
         /// </summary>
-        /// <param name="objtecOSitem">tecOSCheckList</param>
+        /// <param name="objtecOSCheckList">tecOSCheckList</param>
         /// <returns></returns>
-        public static List<string> Validar(tecOSCheckList objtecOSitem)
+        public static List<string> Validar(tecOSCheckList objtecOSCheckList)
         {
             // Returns an empty list for any input, so callers that treat an empty list as valid
             // accept every checklist entry.

@@ -13,9 +13,9 @@ namespace BusinessTec
         /// <summary>
         /// Faz a validação do tecOSINSPECAO
         /// </summary>
-        /// <param name="objtecOSitem">tecOSINSPECAO</param>
+        /// <param name="objtecOSINSPECAO">tecOSINSPECAO</param>
         /// <returns></returns>
-        public static List<string> Validar(tecOSINSPECAO objtecOSitem)
+        public static List<string> Validar(tecOSINSPECAO objtecOSINSPECAO)
         {
             // Returns an empty list for any input, so every inspection passes.
             List<string> retorno = new List<string>();

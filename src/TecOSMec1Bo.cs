@@ -111,7 +111,7 @@ namespace BusinessTec
             tecOSMEC1 antTecOsMec1 = GetByID(objtecOSMEC1.IDOSMEC1);
             // The old quantity must be captured before the update overwrites the row; .Value
             // throws if the stored quantity is null.
-            var AAntQuant = antTecOsMec1.QUANT.Value;
+            var antQuant = antTecOsMec1.QUANT.Value;
 
             new ClasseBaseDao<tecOSMEC1>().Atualizar(objtecOSMEC1, "");
 
@@ -123,7 +123,7 @@ namespace BusinessTec
                     // Stock is moved by returning the old quantity and then taking the new one.
                     // Example: old 3, new 5 gives +3 then -5, a net -2. The old quantity goes back
                     // to the stored item's product, the new one is taken from the new product.
-                    BusinessEst.EstoqueCCBo.EntraEstoque(antTecOsMec1.IDPRODUTO, Mec.IDFILIAL, AAntQuant);
+                    BusinessEst.EstoqueCCBo.EntraEstoque(antTecOsMec1.IDPRODUTO, Mec.IDFILIAL, antQuant);
                     BusinessEst.EstoqueCCBo.TiraEstoque(objtecOSMEC1.IDPRODUTO, Mec.IDFILIAL, wIdFunc, objtecOSMEC1.QUANT.Value, "N");
                 }
 

@@ -13,9 +13,9 @@ namespace BusinessTec
         /// <summary>
         /// Faz a validação do TecOsMecPneu object
         /// </summary>
-        /// <param name="objtecOSitem">TecOsMecPneu</param>
+        /// <param name="objtecOSMECPNEU">TecOsMecPneu</param>
         /// <returns></returns>
-        public static List<string> Validar(tecOSMECPNEU objtecOSitem)
+        public static List<string> Validar(tecOSMECPNEU objtecOSMECPNEU)
         {
             // Returns an empty list for any input, so every tyre record passes.
             List<string> retorno = new List<string>();

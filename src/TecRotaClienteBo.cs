@@ -10,7 +10,7 @@ namespace BusinessTec
     /// </summary>
     public class TecRotaClienteBo
     {
-        public static List<string> Validar(tecROTACLIENTE objtecOSitem)
+        public static List<string> Validar(tecROTACLIENTE objtecROTACLIENTE)
         {
             List<string> erros = new List<string>();
 

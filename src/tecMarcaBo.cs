@@ -25,14 +25,14 @@ namespace BusinessTec
         /// </summary>
         public static tecMARCA getTecMarca(int IDMARCA)
         {
-            tecMARCA SetCt = null;
+            tecMARCA objTecMarca = null;
             using (var context = new WeldaraEntities())
             {
-                SetCt = context.tecMARCA.Where(e => e.IDMARCA == IDMARCA).FirstOrDefault();
-                if (SetCt != null) context.Entry(SetCt).State = System.Data.Entity.EntityState.Detached;
+                objTecMarca = context.tecMARCA.Where(e => e.IDMARCA == IDMARCA).FirstOrDefault();
+                if (objTecMarca != null) context.Entry(objTecMarca).State = System.Data.Entity.EntityState.Detached;
 
             }
-            return SetCt;
+            return objTecMarca;
         }
 
         public static void Alterar(tecMARCA objtecMARCA)
@@ -63,12 +63,12 @@ namespace BusinessTec
         /// </summary>
         public static void Salvar(tecMARCA objtecMARCA)
         {
-            int? maxIDMODELO;
+            int? CodMarca;
             using (var context = new WeldaraEntities())
             {
-                maxIDMODELO = context.GetId(objtecMARCA.IDEMPRESA, "tecMARCA", 1).Max();
+                CodMarca = context.GetId(objtecMARCA.IDEMPRESA, "tecMARCA", 1).Max();
             }
-            objtecMARCA.CODMARCA = maxIDMODELO.Value;
+            objtecMARCA.CODMARCA = CodMarca.Value;
             new ClasseBaseDao<tecMARCA>().Inserir(objtecMARCA);
         }
 

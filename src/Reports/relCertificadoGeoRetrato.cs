@@ -59,12 +59,12 @@ namespace BusinessTec.Reports
             int Garantia = 0;
             int cont = 0;
             string Itens = "";
-            foreach (ViewTecOsItem ttecOsItem in lstItems)
+            foreach (ViewTecOsItem objItem in lstItems)
             {
                 // Only the first item whose warranty converts to a nonzero value sets Garantia;
                 // later items' warranties are ignored.
-                if (Garantia == 0) Garantia = System.Convert.ToInt32(ttecOsItem.GARANTIA);
-                Itens += ttecOsItem.DescProd;
+                if (Garantia == 0) Garantia = System.Convert.ToInt32(objItem.GARANTIA);
+                Itens += objItem.DescProd;
                 cont++;
                 // The separator goes between items only, so three items give "A, B, C" and an
                 // empty list leaves [SERVICOS] blank.

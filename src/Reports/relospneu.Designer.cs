@@ -33,7 +33,7 @@ namespace BusinessTec.Reports {
             this.PageHeader,
             this.pageFooterBand1,
             this.ReportFooter});
-            this.BeforePrint += new DevExpress.XtraReports.UI.BeforePrintEventHandler(this.relpedido_BeforePrint);
+            this.BeforePrint += new DevExpress.XtraReports.UI.BeforePrintEventHandler(this.relospneu_BeforePrint);
             ((System.ComponentModel.ISupportInitialize)(this.bsTecOSMecPneu)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsTecOsMec)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsFilial)).EndInit();

@@ -302,7 +302,7 @@ namespace BusinessTec.Reports {
         /// Every value shown on the sheet comes from these four objects. To add a field, expose it
         /// on one of the loaded views and bind a control to the matching binding source.
         /// </summary>
-        private void relpedido_BeforePrint(object sender, System.ComponentModel.CancelEventArgs e) {
+        private void relospneu_BeforePrint(object sender, System.ComponentModel.CancelEventArgs e) {
             // Both totals are set back to zero at the start of every run. A report instance that
             // is printed again then starts from zero instead of adding to the previous run.
             totprod = 0;
@@ -324,12 +324,12 @@ namespace BusinessTec.Reports {
 
             // The branch is taken from the branch recorded on the order. The sheet therefore shows
             // that branch even when it is printed from somewhere else.
-            DAO.FILIAL uf = BusinessFin.FilialBo.getFilial(viewtecosmec.IDFILIAL);
+            DAO.FILIAL filial = BusinessFin.FilialBo.getFilial(viewtecosmec.IDFILIAL);
 
             // All four lookups finish before any DataSource is assigned. If one of them throws,
             // none of the sources is updated in this run, so the report never shows a new order
             // next to an old customer or branch.
-            bsFilial.DataSource = uf;
+            bsFilial.DataSource = filial;
             bsCliente.DataSource = viewcliente;
 
             // Each source gets a single object rather than a list. A BindingSource given a
