@@ -10,12 +10,10 @@ using DAO;
 
 namespace BusinessTec.Reports
 {
-    using System;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
     using DevExpress.XtraPrinting;
-    using DevExpress.XtraReports.UI;
     using DevExpress.Drawing;
 
     public class relCertificadoGeoRetrato : DevExpress.XtraReports.UI.XtraReport
