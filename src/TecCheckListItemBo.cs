@@ -50,9 +50,9 @@ namespace BusinessTec
                 // Ordering by IDCHECKLISTITEM keeps the items in insertion order when ids
                 // increase.
                 var Lista = from o in ctx.tecCheckListItem
-                           where o.IDCHECKLIST == IdCheckList
-                           orderby o.IDCHECKLISTITEM
-                           select o;
+                            where o.IDCHECKLIST == IdCheckList
+                            orderby o.IDCHECKLISTITEM
+                            select o;
 
                 ListaRetorno = Lista.ToList();
             }
@@ -78,9 +78,9 @@ namespace BusinessTec
             using (var ctx = new WeldaraEntities())
             {
                 var Lista = from o in ctx.ViewTecCheckListItem
-                           where o.IDCHECKLIST == IdCheckList
-                           orderby o.IDCHECKLISTITEM
-                           select o;
+                            where o.IDCHECKLIST == IdCheckList
+                            orderby o.IDCHECKLISTITEM
+                            select o;
 
                 ListaRetorno = Lista.ToList();
             }

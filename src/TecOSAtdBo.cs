@@ -75,9 +75,9 @@ namespace BusinessTec
             {
                 // Ordered by IDOSATD so attendances appear in insertion order when ids increase.
                 var Lista = from o in ctx.tecOSATD
-                           where o.IDOS == wIDOS
-                           orderby o.IDOSATD
-                           select o;
+                            where o.IDOS == wIDOS
+                            orderby o.IDOSATD
+                            select o;
                 ListaRetorno = Lista.ToList();
             }
 
@@ -101,9 +101,9 @@ namespace BusinessTec
                 // Same filter as GetAllByOS but over the view; the entities are not detached and
                 // come from a disposed context.
                 var Lista = from c in ctx.ViewTecOSATD
-                         where   c.IDOS == wIDOS 
-                         orderby c.IDOSATD
-                         select c;
+                            where   c.IDOS == wIDOS 
+                            orderby c.IDOSATD
+                            select c;
                 // ToList runs the query before the using block disposes the context; returning the
                 // query itself would fail on enumeration.
                 return Lista.ToList();

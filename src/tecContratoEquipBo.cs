@@ -45,9 +45,9 @@ namespace BusinessTec
                 // Lists every piece of equipment of one contract, in id order; an unknown contract
                 // yields an empty list.
                 var Lista = from o in ctx.tecCONTRATOEQUIP
-                           where o.IDCONTRATO == wIDCONTRATO
-                           orderby o.IDCONTRATOEQUIP
-                           select o;
+                            where o.IDCONTRATO == wIDCONTRATO
+                            orderby o.IDCONTRATOEQUIP
+                            select o;
 
                 ListaRetorno = Lista.ToList();
             }
